@@ -153,6 +153,7 @@ public class SecondPart : MonoBehaviour
         Player.transform.position = new Vector3(0.4f,2,0f);
 
         DanceCompose.SetActive(true);//DanceCollision会控制tower_new的组件开关
+        DanceCompose.GetComponent<Dance>().Initialize();
         DanceCollider.SetActive(true);//开启跳舞碰撞体，大小和动向
     }
     private void Tower()//点击式小游戏
