@@ -325,6 +325,8 @@ public class GameTests
         scene.Stick(0, 1);
         Engine.Step();
         scene.Stick(0, 0);
+        // The first arrow comes a second after the dance starts.
+        Assert.All(scene.Roads, road => Assert.Equal(0, road.transform.childCount));
 
         // Facing up, the shield meets the arrows of the top road (road 0) and the hero the others.
         HashSet<GameObject> seen = new HashSet<GameObject>();
