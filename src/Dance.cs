@@ -58,7 +58,7 @@ public class Dance : MonoBehaviour
             SecondPart.ChooseNext();
             if (Timer.TobeFi)
             {
-                Player.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                Player.transform.localRotation = Quaternion.identity;
                 Timerr.GetComponent<Timer>().Win();
             }
         }

@@ -28,7 +28,7 @@ public class Goal : MonoBehaviour
         CarCompose.SetActive(false);
         SecondPart.HeroSprite.enabled = true;
         HeroCar.SetActive(false);
-        Quaternion quaternion = new Quaternion(0, 0, 0, 0);
+        Quaternion quaternion = Quaternion.identity;
         Hero.transform.localRotation = quaternion;
         if (!HealthBar.Dead())
         {

@@ -105,7 +105,7 @@ public class SecondPart : MonoBehaviour
         Debug.Log(b);
         if( !(b==1 & instance.b ==1) ) //位置重置
         {
-            instance.Player.transform.localRotation = new Quaternion(0,0,0,0);
+            instance.Player.transform.localRotation = Quaternion.identity;
         }
         instance.b = b; 
         if( !End ) //Car;Dance;Tower;Dodge;

@@ -13,7 +13,7 @@ public class Turn : MonoBehaviour
         Debug.Log(string.Format("x:{0}y:{1}",Turnx,Turny));
         if (Turnx!=0||Turny!=0) {
             if (Turnx > 0.3f) { Player.transform.localRotation = new Quaternion(0, 0, 90, -90); }
-            else if (Turnx < -0.3) { Player.transform.localRotation = new Quaternion(0, 0, 90, 90); }else if(Turny>0.3f){ Player.transform.localRotation = new Quaternion(0,0,0,0);} else if(Turny<-0.3f){ Player.transform.localRotation = new Quaternion(0,0,180,0);}
+            else if (Turnx < -0.3) { Player.transform.localRotation = new Quaternion(0, 0, 90, 90); }else if(Turny>0.3f){ Player.transform.localRotation = Quaternion.identity;} else if(Turny<-0.3f){ Player.transform.localRotation = new Quaternion(0,0,180,0);}
         }//旋转实现方式
            
     }

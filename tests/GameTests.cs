@@ -324,6 +324,7 @@ public class GameTests
         Assert.True(scene.Shield.transform.position.x > scene.Hero.transform.position.x + 0.5f);
         scene.Stick(0, 1);
         Engine.Step();
+        Assert.Equal(Quaternion.identity, scene.Hero.transform.localRotation);
         scene.Stick(0, 0);
         // The first arrow comes a second after the dance starts.
         Assert.All(scene.Roads, road => Assert.Equal(0, road.transform.childCount));
