@@ -69,7 +69,7 @@ public class SecondPart : MonoBehaviour
             {
                 Opening = false;
                 Quaternion localqu;
-                localqu.x=0;localqu.y=0;localqu.z=0;localqu.w=0;
+                localqu.x=0;localqu.y=0;localqu.z=0;localqu.w=1;
                 instance.gameObject.transform.rotation = localqu;//页面被摄像机拍到正上方时，将自己的角度正位
                 Vector3 newPosition;//设置角色位置
                 newPosition.x = 0.66f;newPosition.y = 3.56f;newPosition.z = 0f;
