@@ -61,7 +61,7 @@ public class Scene
         Box(Gu, 0.8f, 0.8f);
         DashEffect = Make("Dfic", 0, 0, Gu, false);
         Ahead ahead = Gu.AddComponent<Ahead>();
-        ahead.Speed = ahead.WalkSpeed = 1.2f;
+        ahead.WalkSpeed = 1.2f;
         ahead.DashSpeed = 4;
         ahead.Dashing = true;
         ahead.Dfic = DashEffect;

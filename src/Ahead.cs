@@ -101,6 +101,9 @@ public class Ahead : MonoBehaviour
     public void CatchMode(bool a)
     {
         Dtimer = 5;
+        Speed = WalkSpeed;
+        Flahing = false;
+        Dfic.SetActive(false);
         Started = a;
     }
     /// <summary>

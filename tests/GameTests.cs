@@ -261,6 +261,15 @@ public class GameTests
         Assert.True(scene.DashEffect.activeSelf);
         Engine.Run(0.2f);
         Assert.False(scene.DashEffect.activeSelf);
+
+        // Restarted in a dash, Gu walks again.
+        for (int i = 0; i < 300 && !scene.DashEffect.activeSelf; i++)
+            Engine.Step();
+        scene.Gu.GetComponent<Ahead>().CatchMode(true);
+        Assert.False(scene.DashEffect.activeSelf);
+        gu = scene.Gu.transform.position;
+        Engine.Run(1);
+        Assert.InRange(((Vector2)scene.Gu.transform.position - gu).magnitude, 1.15f, 1.25f);
     }
 
     [Fact]
