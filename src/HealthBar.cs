@@ -28,6 +28,7 @@ public class HealthBar : MonoBehaviour
         if (instance != null)
         {
             Destroy(this);
+            return;
         }
         instance = this;
     }
@@ -87,7 +88,7 @@ public class HealthBar : MonoBehaviour
     /// </summary>
     public static void HealthMins(float MinsNum)
     {
-        instance.CurHealth -= MinsNum;
+        instance.CurHealth = Mathf.Min(instance.CurHealth - MinsNum, 100);
         instance.HealthMask.rectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, instance.HealthMaskLength * (instance.CurHealth/100));
         if (MinsNum > 0)
         {

@@ -62,7 +62,7 @@ public class Move : MonoBehaviour
 
             Vector3 point = Input.GetTouch(i).position;
 
-            if (point.x > Screen.width / 2)
+            if (point.x > Screen.width / 2 && Input.GetTouch(i).phase == TouchPhase.Began)
             {
                 if (skill)
                 {

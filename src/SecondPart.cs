@@ -37,6 +37,7 @@ public class SecondPart : MonoBehaviour
         if(instance != null)
         {
             Destroy(this);
+            return;
         }
         instance = this;
     }

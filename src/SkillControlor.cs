@@ -14,6 +14,7 @@ public class SkillControlor : MonoBehaviour
     {
         if(instance!=null){
             Destroy(this);
+            return;
         }
 
         instance = this;

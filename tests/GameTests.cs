@@ -304,7 +304,7 @@ public class GameTests
     [Theory]
     [InlineData(0, 0, 90)]
     [InlineData(0, 1.3f, 92)]
-    [InlineData(0.2f, 1.3f, 102)]
+    [InlineData(0.2f, 1.3f, 100)]
     public void CarRaceEndsAtTheGoal(float down, float right, float health)
     {
         // Idle, the rabbit car wins; straight right, the hero's car hits the spikes and wins; below them, it just wins.
@@ -346,7 +346,7 @@ public class GameTests
             flying.ForEach(arrow => seen.Add(arrow.gameObject));
             float health = Health();
             Engine.Step();
-            Assert.Equal(health + flying.Where(a => a.gameObject == null).Sum(a => a.r == 0 ? 0.2f : -5), Health(), 3);
+            Assert.Equal(Math.Min(100, health + flying.Where(a => a.gameObject == null).Sum(a => a.r == 0 ? 0.2f : -5)), Health(), 3);
         }
         Assert.True(Health() < 100);
         Engine.Run(0.6f);
@@ -360,11 +360,13 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData("Tower", 8.5f, 70.5f)]
-    [InlineData("Dodge", 11.6f, 91.5f)]
+    [InlineData("Tower", 8.5f, 60.5f)]
+    [InlineData("Dodge", 11.6f, 81.5f)]
     public void StandingInOneOfFourZones(string game, float until, float health)
     {
         // A tower's end heals 0.5 inside and costs 10 outside; a blast the other way round.
+        // Health starts at 90, so that no heal is cut at the full 100.
+        HealthBar.HealthMins(10);
         float start = Time.time;
         Choose(game);
         WalkTo(-1.5f, 3.56f);

@@ -67,6 +67,7 @@ namespace UnityEngine
     {
         public static float Floor(float f) { return MathF.Floor(f); }
         public static float Abs(float f) { return MathF.Abs(f); }
+        public static float Min(float a, float b) { return MathF.Min(a, b); }
         public static float Clamp(float value, float min, float max) { return Math.Clamp(value, min, max); }
     }
 
@@ -85,7 +86,10 @@ namespace UnityEngine
     public struct Touch
     {
         public Vector2 position;
+        public TouchPhase phase;
     }
+
+    public enum TouchPhase { Began }
 
     public static class Input
     {
