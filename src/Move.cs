@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using System;
-using TMPro;
 
 public class Move : MonoBehaviour
 {

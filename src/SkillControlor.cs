@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Security.Cryptography;
 using UnityEngine;
 // 此脚本，控制技能的保存和玩家最近的释放【本添加到ALL物体上】，这是静态的，因此可以跨场景使用
 /*a冰淇淋，b毛绒绒，c棒棒糖，d肌肉，e玩具*/

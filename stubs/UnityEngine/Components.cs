@@ -123,13 +123,6 @@ namespace UnityEngine.EventSystems
     public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
 }
 
-namespace UnityEngine.SceneManagement
-{
-    public static class SceneManager
-    {
-    }
-}
-
 namespace TMPro
 {
     public class TextMeshProUGUI : UnityEngine.Behaviour
