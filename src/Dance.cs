@@ -20,8 +20,7 @@ public class Dance : MonoBehaviour
             // The first arrow comes 1 s after Initialize and then one every 0.5 s on a random road
             // 0 to 3.
             ArrowTimer = 0.5f;
-            System.Random ran = new System.Random();
-            a = ran.Next(0, 4);
+            a = new System.Random().Next(0, 4);
             Roads[a].GetComponent<Road>().Generate();
             ArrowCount++;
         }

@@ -28,8 +28,7 @@ public class Goal : MonoBehaviour
         CarCompose.SetActive(false);
         SecondPart.HeroSprite.enabled = true;
         HeroCar.SetActive(false);
-        Quaternion quaternion = Quaternion.identity;
-        Hero.transform.localRotation = quaternion;
+        Hero.transform.localRotation = Quaternion.identity;
         if (!HealthBar.Dead())
         {
             SecondPart.ChooseNext();

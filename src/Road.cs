@@ -5,7 +5,7 @@ public class Road : MonoBehaviour
     public GameObject Arrow;
     public void Generate()
     {
-        GameObject tr = Instantiate(Arrow,transform);
+        Instantiate(Arrow,transform);
     }
 
     private void Clear(Transform parent)

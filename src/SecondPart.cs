@@ -69,9 +69,7 @@ public class SecondPart : MonoBehaviour
             if(0.42f-localpos.x<=0.5 & 6.59f - localpos.y<=0.5)
             {
                 Opening = false;
-                Quaternion localqu;
-                localqu.x=0;localqu.y=0;localqu.z=0;localqu.w=1;
-                instance.gameObject.transform.rotation = localqu;//页面被摄像机拍到正上方时，将自己的角度正位
+                instance.gameObject.transform.rotation = Quaternion.identity;//页面被摄像机拍到正上方时，将自己的角度正位
                 Vector3 newPosition;//设置角色位置
                 newPosition.x = 0.66f;newPosition.y = 3.56f;newPosition.z = 0f;
                 instance.Player.transform.position = newPosition;//设置角色位置

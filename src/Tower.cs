@@ -44,7 +44,7 @@ public class Tower : MonoBehaviour
                             Timerr.GetComponent<Timer>().Win();
                         }
                     }
-                };
+                }
             }
         }//塔还在蓄力状态
         

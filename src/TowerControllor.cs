@@ -36,7 +36,7 @@ public class TowerControllor : MonoBehaviour
 
             }
 
-            if (TowerLeft <= 0) {Counting = false;};
+            if (TowerLeft <= 0) {Counting = false;}
         }
     }
     public void OpenTower()
