@@ -9,7 +9,7 @@ public class Ahead : MonoBehaviour
     public float DashSpeed;
     public bool Dashing;
     Animator GuAni;
-    bool Flahing;
+    bool Flashing;
     float Dtimer;
     public static bool stunned;
     public GameObject Dfic;
@@ -22,7 +22,7 @@ public class Ahead : MonoBehaviour
         gugu=GetComponent<Rigidbody2D>();
         Playertrans = GameObject.FindGameObjectWithTag("Player").GetComponent<Transform>();
         GuAni = GetComponent<Animator>();
-        Flahing = false;
+        Flashing = false;
     }
     void FixedUpdate()
     {
@@ -33,18 +33,18 @@ public class Ahead : MonoBehaviour
             Dtimer -= Time.deltaTime;
             if (Dtimer <= 0)
             {
-                if (!Flahing)
+                if (!Flashing)
                 {
                     Speed = DashSpeed;
                     Dtimer = 0.8f;
-                    Flahing = true;
+                    Flashing = true;
                     Dfic.SetActive(true);
                 }
                 else
                 {
                     Speed = WalkSpeed;
                     Dtimer = 5;
-                    Flahing = false;
+                    Flashing = false;
                     Dfic.SetActive(false);
                 }
             }
@@ -65,7 +65,7 @@ public class Ahead : MonoBehaviour
                     // is cut short by forcing the timer below zero, so the next step switches to
                     // walking.
                     gugu.position += 20 * Time.deltaTime * -l ;
-                    if (Flahing)
+                    if (Flashing)
                     {
                         Dtimer = -1f;
                     }
@@ -102,7 +102,7 @@ public class Ahead : MonoBehaviour
     {
         Dtimer = 5;
         Speed = WalkSpeed;
-        Flahing = false;
+        Flashing = false;
         Dfic.SetActive(false);
         Started = a;
     }

@@ -4,7 +4,7 @@ public class CameraSc : MonoBehaviour
 {
     public float ChangeSpeed;
     float maximum=6f;
-    float minmum=3f;
+    float minimum=3f;
     Rigidbody2D CameraRigidbody;
     Transform Playertrans;
     Transform Camtran;
@@ -53,7 +53,7 @@ public class CameraSc : MonoBehaviour
                 backtimer = 0;
             }
             // Keeps the orthographic size between 3 and 6 after FixedUpdate has changed it.
-            Camera.main.orthographicSize = Mathf.Clamp(Camera.main.orthographicSize, minmum, maximum);
+            Camera.main.orthographicSize = Mathf.Clamp(Camera.main.orthographicSize, minimum, maximum);
             }
        
     }

@@ -15,7 +15,7 @@ public class Move : MonoBehaviour
     public static bool skill;//判断是否使用技能
 
     public GameObject SkillSE;
-    private float StunedTimer;
+    private float StunnedTimer;
 
     public Joystick joy;
     
@@ -23,7 +23,7 @@ public class Move : MonoBehaviour
     void Start()
     {
         ActingExcept= true;
-        StunedTimer = -1;
+        StunnedTimer = -1;
         PlayerPrefs.SetInt("ActingAllowed",1);
         footcircle = GetComponent<Rigidbody2D>();
         HeroAni = GetComponent<Animator>();
@@ -31,10 +31,10 @@ public class Move : MonoBehaviour
     }
     void Update()//延时器
     {
-        if(StunedTimer >= 0)StunedTimer -= Time.deltaTime;
+        if(StunnedTimer >= 0)StunnedTimer -= Time.deltaTime;
         else
         {
-            StunedTimer = -1;
+            StunnedTimer = -1;
             Ahead.stunned = false;
         }
         if (MoveExcept)
@@ -52,7 +52,7 @@ public class Move : MonoBehaviour
                 UseSkill();
                 skill = false;
             }
-            if (ActingExcept) { Actingg(); }
+            if (ActingExcept) { Act(); }
         }
 
         for (int i = 0; i < Input.touchCount; i++)
@@ -67,7 +67,7 @@ public class Move : MonoBehaviour
                     UseSkill();
                     skill = false;
                 }
-                if (ActingExcept) { Actingg(); }
+                if (ActingExcept) { Act(); }
             }
         }
     }//操作（* ￣︿￣）
@@ -83,7 +83,7 @@ public class Move : MonoBehaviour
         footcircle.position = move;
     }//移动
 
-    private void Actingg()
+    private void Act()
     {
         Vector2 droping2;
         droping2.x = 0; droping2.y = 1;
@@ -103,7 +103,7 @@ public class Move : MonoBehaviour
         SkillSE.GetComponent<AudioSource>().Play();
         SkillIcon.SetActive(false);
         Ahead.stunned = true;
-        StunedTimer = 0.2f;
+        StunnedTimer = 0.2f;
     }//使用技能
     public void UseSkill(bool o1)
     {
@@ -111,7 +111,7 @@ public class Move : MonoBehaviour
         if (o1) { SkillSE.GetComponent<AudioSource>().Play(); }
         SkillIcon.SetActive(false);
         Ahead.stunned = true;
-        StunedTimer = 0.2f;
+        StunnedTimer = 0.2f;
     }
 
     public void Fi()

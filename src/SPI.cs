@@ -2,22 +2,22 @@ using UnityEngine;
 
 public class SPI : MonoBehaviour
 {
-    bool Rasing;
+    bool Raising;
     public GameObject Goal;
 
     void Awake()
     {
-        Rasing = true;
+        Raising = true;
     }
 
     void FixedUpdate()
     {
-        if(Rasing){
+        if(Raising){
             Vector3 pos = gameObject.transform.position;
             pos.y += Time.deltaTime*3f;
             gameObject.transform.position = pos;
 
-            if(gameObject.transform.localPosition.y>=-0.5f)Rasing = false;
+            if(gameObject.transform.localPosition.y>=-0.5f)Raising = false;
         }
     }
         private void OnTriggerEnter2D(Collider2D Other) {

@@ -8,7 +8,7 @@ public class SecondPart : MonoBehaviour
     private bool Opening;
     public GameObject ring;//环效果
 
-    private float angel;
+    private float angle;
 
 
     public GameObject Atimer;//计时器
@@ -58,13 +58,13 @@ public class SecondPart : MonoBehaviour
         
         if (Opening)
         {//开场转圈
-            angel = 99;
+            angle = 99;
             Vector3 localpos = instance.gameObject.transform.position;//旧位置
             localpos.x += (0.42f-localpos.x)*Time.deltaTime*0.8f;
             localpos.y += (6.59f-localpos.y)*Time.deltaTime*0.8f;
 
 
-            instance.gameObject.transform.Rotate (0,0,angel);//旋转
+            instance.gameObject.transform.Rotate (0,0,angle);//旋转
             instance.gameObject.transform.position = localpos;//上移
             if(0.42f-localpos.x<=0.5 & 6.59f - localpos.y<=0.5)
             {
