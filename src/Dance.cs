@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class Dance : MonoBehaviour
 {
-    int a;
+    int RoadIndex;
     float ArrowTimer;
     public List<GameObject> Roads;
     int ArrowCount;
@@ -20,8 +20,8 @@ public class Dance : MonoBehaviour
             // The first arrow comes 1 s after Initialize and then one every 0.5 s on a random road
             // 0 to 3.
             ArrowTimer = 0.5f;
-            a = new System.Random().Next(0, 4);
-            Roads[a].GetComponent<Road>().Generate();
+            RoadIndex = new System.Random().Next(0, 4);
+            Roads[RoadIndex].GetComponent<Road>().Generate();
             ArrowCount++;
         }
         // Ten spawned arrows end the round.

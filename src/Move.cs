@@ -85,12 +85,12 @@ public class Move : MonoBehaviour
 
     private void Act()
     {
-        Vector2 droping2;
-        droping2.x = 0; droping2.y = 1;
-        RaycastHit2D r2 = Physics2D.Raycast(footcircle.position, droping2, 2f, LayerMask.GetMask("Item"));
-        if (r2.collider != null)//点击物品触发事件
+        Vector2 up;
+        up.x = 0; up.y = 1;
+        RaycastHit2D hit = Physics2D.Raycast(footcircle.position, up, 2f, LayerMask.GetMask("Item"));
+        if (hit.collider != null)//点击物品触发事件
         {
-            Book book = r2.collider.gameObject.GetComponent<Book>();
+            Book book = hit.collider.gameObject.GetComponent<Book>();
             if (book != null)
             {
                 book.OpenBook();
@@ -105,10 +105,10 @@ public class Move : MonoBehaviour
         Ahead.stunned = true;
         StunnedTimer = 0.2f;
     }//使用技能
-    public void UseSkill(bool o1)
+    public void UseSkill(bool playSound)
     {
         skill = false;
-        if (o1) { SkillSE.GetComponent<AudioSource>().Play(); }
+        if (playSound) { SkillSE.GetComponent<AudioSource>().Play(); }
         SkillIcon.SetActive(false);
         Ahead.stunned = true;
         StunnedTimer = 0.2f;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SecondPart : MonoBehaviour
 {
-    int b;
+    int LastGame;
     static SecondPart instance;
     public CameraSc Camera;//第二阶段开始时会虚化,在开始函数进行
     private bool Opening;
@@ -100,15 +100,15 @@ public class SecondPart : MonoBehaviour
     //根据随机数生成器判定接下来将生成的东西
     public static void ChooseNext()
     {
-        int b= new System.Random().Next(0,4);
-        Debug.Log(b);
-        if( !(b==1 & instance.b ==1) ) //位置重置
+        int game= new System.Random().Next(0,4);
+        Debug.Log(game);
+        if( !(game==1 & instance.LastGame ==1) ) //位置重置
         {
             instance.Player.transform.localRotation = Quaternion.identity;
         }
-        instance.b = b; 
+        instance.LastGame = game; 
         if( !End ) //Car;Dance;Tower;Dodge;
-        switch (b)
+        switch (game)
         {
             case 0:
                 instance.Car();

@@ -6,7 +6,7 @@ using UnityEngine;
     
 public class SkillControlor : MonoBehaviour
 {
-    private int Numx;
+    private int SkillIndex;
     static SkillControlor instance;
     public List<GameObject> Skills ;//存储的预制体
     void Awake() //静态函数
@@ -32,8 +32,8 @@ public class SkillControlor : MonoBehaviour
     public static void Next()
     {
         
-        instance.Numx= new System.Random().Next(0,5);
-        instance.Skills[instance.Numx].SetActive(true);
-        Debug.Log(string.Format("激活{0}号技能果",instance.Numx));
+        instance.SkillIndex= new System.Random().Next(0,5);
+        instance.Skills[instance.SkillIndex].SetActive(true);
+        Debug.Log(string.Format("激活{0}号技能果",instance.SkillIndex));
     }
 }

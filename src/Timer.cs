@@ -9,11 +9,11 @@ public class Timer : MonoBehaviour
 
 
     //投掷第三小游戏的计时
-    private float GTimer1;
-    private bool Timing1;//投掷控制器内部反映是否开始
+    private float ChaseTimer;
+    private bool Chasing;//投掷控制器内部反映是否开始
 
 
-    private TextMeshProUGUI AT;//TroubleS2Time
+    private TextMeshProUGUI TimeText;//TroubleS2Time
 
     public GameObject FSkill;//从一开始时禁用，玩的途中激活则用。FROMGu
     public GameObject FSkillCollect;
@@ -35,7 +35,7 @@ public class Timer : MonoBehaviour
     {
         Gua = Gu.GetComponent<Ahead>();
 
-        AT = gameObject.GetComponent<TextMeshProUGUI>();
+        TimeText = gameObject.GetComponent<TextMeshProUGUI>();
     }
 
     void FixedUpdate()
@@ -43,7 +43,7 @@ public class Timer : MonoBehaviour
         if (ATiming)
         {
             ATimer += Time.deltaTime;
-            AT.text = Mathf.Floor(ATimer).ToString();
+            TimeText.text = Mathf.Floor(ATimer).ToString();
             if (ATimer >= 90)
             {
                 SecondPart.End = true;//解锁静态成员，最后一个小游戏结束后游戏成功。
@@ -53,15 +53,15 @@ public class Timer : MonoBehaviour
         }//整体计时器
 
         //投掷计时
-        if (Timing1)
+        if (Chasing)
         {
-            if (GTimer1 >= 30)
+            if (ChaseTimer >= 30)
             {//第三小游戏失败
                 FSkill.SetActive(false);
                 FSkillCollect.SetActive(false);
 
-                Timing1 = false;
-                GTimer1 = 0;
+                Chasing = false;
+                ChaseTimer = 0;
                 Gua.Started = false;//这是我让情况转换的，需要避免点击时会出点小问题
 
                 ATiming = false;
@@ -72,7 +72,7 @@ public class Timer : MonoBehaviour
             }
             else
             {
-                GTimer1 += Time.deltaTime;
+                ChaseTimer += Time.deltaTime;
             }
         }
     }
@@ -84,8 +84,8 @@ public class Timer : MonoBehaviour
     }
     public void Start1()//第三小游戏判定胜利脚本
     {
-        GTimer1 =0 ;
-        Timing1 = true;//控制器
+        ChaseTimer =0 ;
+        Chasing = true;//控制器
 
         Gua = Gu.GetComponent<Ahead>();//应该已经进行操作了。
         Gua.CatchMode(true);////UI显示提示，记录是否已经点击，将panel和actingexcept关闭，

@@ -12,11 +12,11 @@ public class Tower : MonoBehaviour
     {
         if(Charging)
         {
-            Color alpha =gameObject.GetComponent<SpriteRenderer>().color;
-            alpha.r -= Time.deltaTime*0.5f;
-            alpha.a += Time.deltaTime*0.1f;
-            gameObject.GetComponent<SpriteRenderer>().color = alpha;
-            if(alpha.r<=0.1)//转变完成
+            Color color =gameObject.GetComponent<SpriteRenderer>().color;
+            color.r -= Time.deltaTime*0.5f;
+            color.a += Time.deltaTime*0.1f;
+            gameObject.GetComponent<SpriteRenderer>().color = color;
+            if(color.r<=0.1)//转变完成
             {
                 Charging = false;
                 gameObject.GetComponent<SpriteRenderer>().color = new Color(1,1,1,0);
