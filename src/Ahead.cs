@@ -98,13 +98,13 @@ public class Ahead : MonoBehaviour
     /// <summary>
     /// Each start or stop grants a full 5 s of walking before the first dash.
     /// </summary>
-    public void CatchMode(bool a)
+    public void CatchMode(bool started)
     {
         Dtimer = 5;
         Speed = WalkSpeed;
         Flashing = false;
         Dfic.SetActive(false);
-        Started = a;
+        Started = started;
     }
     /// <summary>
     /// Returns to walking and moves to a fixed spawn point while inactive.
